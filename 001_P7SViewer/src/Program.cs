@@ -35,6 +35,10 @@ namespace P7SViewer
 		    {
 			Application.Run(new FormP7SViewer(args[0]));
 		    }
+		    else
+		    {
+			MessageBox.Show(StringEN.signedFileInfoNotValid + args[0], StringEN.MessageBoxError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+		    }
 		}
 		catch(Exception er)
 		{

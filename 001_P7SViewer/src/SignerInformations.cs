@@ -48,7 +48,7 @@ namespace P7SViewer
 					{
 						Pkcs9SigningTime signTime = new Pkcs9SigningTime(attrs.Values[0].RawData);
 						DateTime signTimeValue = signTime.SigningTime;
-						TimeSpan timeDiff = TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now); 
+						TimeSpan timeDiff = TimeZone.CurrentTimeZone.GetUtcOffset(signTimeValue.ToLocalTime()); 
 						signTimeValue = signTimeValue + timeDiff;
 
 						signinigDate = signTimeValue.ToString();					
