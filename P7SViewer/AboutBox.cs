@@ -10,8 +10,8 @@ namespace P7SViewer
         public AboutBox()
         {
             this.InitializeComponent();
-            this.Text = StringEN.formP7SSigner;
-            labelProductName.Text = StringEN.formP7SSigner;
+            this.Text = StringEN.formP7SViewer;
+            labelProductName.Text = StringEN.formP7SViewer;
             labelVersion.Text = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             linkLabelSite.Text = StringEN.LinkGalnoLixDotCom;
         }

@@ -59,13 +59,13 @@ namespace P7SViewer
         {
             if (isDemoVersion)
             {
-                this.Text = StringEN.formP7SSignerDemo;
-                this.toolStripStatusLabel.Text = StringEN.formP7SSignerDemo;
+                this.Text = StringEN.formP7SViewerDemo;
+                this.toolStripStatusLabel.Text = StringEN.formP7SViewerDemo;
             }
             else
             {
-                this.Text = StringEN.formP7SSigner;
-                this.toolStripStatusLabel.Text = StringEN.formP7SSigner;
+                this.Text = StringEN.formP7SViewer;
+                this.toolStripStatusLabel.Text = StringEN.formP7SViewer;
             }
             labelSource.Text = StringEN.labelSource;
             inputBox.Text = StringEN.labelNoFileSelected;
@@ -153,7 +153,7 @@ namespace P7SViewer
                 OFD.RestoreDirectory = true;       // Restore the original directory when the dialog is closed
                 OFD.Multiselect = false;
                 OFD.Filter = "P7S files (*.p7s)|*.p7s";
-                OFD.Title = StringEN.openP7SUnsignedFileTitle;
+                OFD.Title = StringEN.openP7SSignedFileTitle;
                 if (OFD.ShowDialog() != DialogResult.OK)
                 {
                     return;

@@ -9,7 +9,7 @@ namespace P7SViewer
     {
 	private string subjectName;
 	private string certificateIssuer;
-	private string signinigDate;
+	private string signingDate;
 	private string documentName;
 	private string signingReason;
 	private string signingAlgorithm;
@@ -39,7 +39,7 @@ namespace P7SViewer
 		try
 		{
 			//find Signing time
-			signinigDate = SignerStatus.InformationUnknown;
+			signingDate = SignerStatus.InformationUnknown;
 			foreach (CryptographicAttributeObject attrs in sc.SignedAttributes)
 			{						
 				try
@@ -51,7 +51,7 @@ namespace P7SViewer
 						TimeSpan timeDiff = TimeZone.CurrentTimeZone.GetUtcOffset(signTimeValue.ToLocalTime()); 
 						signTimeValue = signTimeValue + timeDiff;
 
-						signinigDate = signTimeValue.ToString();					
+						signingDate = signTimeValue.ToString();					
 						
 						break;
 					}
@@ -75,8 +75,8 @@ namespace P7SViewer
 				{ 
 					if (attrs.Values[0].GetType().ToString().Contains("Pkcs.Pkcs9DocumentName"))
 					{
-						Pkcs9DocumentName plikPodpisany = new Pkcs9DocumentName(attrs.Values[0].RawData);
-						documentName = plikPodpisany.DocumentName;
+						Pkcs9DocumentName docName = new Pkcs9DocumentName(attrs.Values[0].RawData);
+						documentName = docName.DocumentName;
 						break;
 					}
 				}
@@ -198,7 +198,7 @@ namespace P7SViewer
 
         public string SigningDate
         {
-            get { return signinigDate; }            
+            get { return signingDate; }            
         }
 
         public string DocumentName

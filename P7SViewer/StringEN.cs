@@ -7,8 +7,8 @@ namespace P7SViewer
         }
 
         //FormP7SViewer.cs
-        internal static string formP7SSigner = "P7S Viewer";
-        internal static string formP7SSignerDemo = "P7S Viewer Demo";
+        internal static string formP7SViewer = "P7S Viewer";
+        internal static string formP7SViewerDemo = "P7S Viewer Demo";
         internal static string labelDigitallySign = "Digitally sign:";
         internal static string labelSource = "Source file:";
         internal static string labelNoFileSelected = "<no file selected>";
@@ -56,7 +56,7 @@ namespace P7SViewer
 
 	internal static string LinkGalnoLixDotCom = "http://www.vendor-site.example";
 
-	internal static string openP7SUnsignedFileTitle = "Select digitally signed file";
+	internal static string openP7SSignedFileTitle = "Select digitally signed file";
 	internal static string saveP7SUnsignedFileTitle = "Save unsigned file";
 	internal static string saveP7SUnsignedFileFilterAll = "All files | *.*";
 	internal static string saveP7SUnsignedFileFilterFileType = "File type ";
