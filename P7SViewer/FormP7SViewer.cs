@@ -176,7 +176,7 @@ namespace P7SViewer
         private void ShowSigner(SignerInformations signer)
         {
             listViewSignedFileProperties.Items.Clear();
-            ListViewItem listViewItemSignedFileProperties = new ListViewItem();
+            ListViewItem listViewItemSignedFileProperties;
             try
             {
                 // Certificate issuer
@@ -333,12 +333,8 @@ namespace P7SViewer
 
                 // show signature information
                 infoSigners.Clear();
-                SignerInfoEnumerator signerEnum = signedFile.SignerInfos.GetEnumerator();
-                while (signerEnum.MoveNext())
-                {
-                    SignerInfo currentSigner = signerEnum.Current;
+                foreach (SignerInfo currentSigner in signedFile.SignerInfos)
                     infoSigners.Add(new SignerInformations(currentSigner));
-                }
             }
             catch (Exception ex)
             {

@@ -1,9 +1,6 @@
 using System;
-using System.Collections;
 using System.Windows.Forms;
 using System.IO;
-using System.Resources;
-using P7SViewer;
 
 namespace P7SViewer
 {
@@ -17,11 +14,6 @@ namespace P7SViewer
         {
 	    try
 	    {
-		ArrayList arguments = new ArrayList();
-		foreach (string s in args)
-		{
-		    arguments.Add(s);
-		}
 		try
 		{
 		    Application.EnableVisualStyles();
